@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; adding it attaches no behaviour.
+/// </summary>
+public class OldEraFade : MonoBehaviour {
+}
