@@ -33,6 +33,7 @@ public class Character : MonoBehaviour
 
     private void Explode()
     {
+        GameController.instance.gameover = true;
     }
 
     private void FixedUpdate()

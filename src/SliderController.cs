@@ -21,15 +21,16 @@ public class SliderController : MonoBehaviour {
 		sliderValues = new float[sliderCount];
 		sliderTarget = new float[sliderCount];
 		sliderSpeed = new float[sliderCount];
+		// A full sweep from -1 to 1 takes 40 frames.
+		for(int i = 0; i < sliderCount; i ++) sliderSpeed[i] = 0.05f;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		for(int i = 0; i < sliderCount; i ++) {
-				// Each frame the value becomes the signed gap to the target, capped at
-				// sliderSpeed.
-				sliderValues[i] = Mathf.Min(sliderSpeed[i], Mathf.Abs(sliderValues[i] - sliderTarget[i])) * 
-					Mathf.Sign(sliderValues[i] - sliderTarget[i]);
+				// Each frame the value moves toward the target by at most sliderSpeed.
+				sliderValues[i] += Mathf.Min(sliderSpeed[i], Mathf.Abs(sliderValues[i] - sliderTarget[i])) * 
+					Mathf.Sign(sliderTarget[i] - sliderValues[i]);
 		}
 	}
 }
