@@ -14,11 +14,10 @@ public class AttractToCenter : MonoBehaviour
         }
         else
         {
-            // Every instance flips the shared value each physics step, so several instances flip
-            // it several times per step.
-            GameController.instance.gravity = -GameController.instance.gravity;
+            // Gravity on reverses the force, pulling toward the centre; the shared value is kept.
+            float gravity = -GameController.instance.gravity;
             base.rigidbody.isKinematic = false;
-            base.rigidbody.AddExplosionForce(GameController.instance.gravity, CenterGravity.instance.transform.position, GameController.instance.gravityRadius);
+            base.rigidbody.AddExplosionForce(gravity, CenterGravity.instance.transform.position, GameController.instance.gravityRadius);
         }
     }
 

@@ -10,15 +10,15 @@ public class FlowerController : MonoBehaviour
     private void FixedUpdate()
     {
         this.currentBaseState = this.anim.GetCurrentAnimatorStateInfo(0);
-        // Within 4 units of the sun plays shrink, otherwise grow; CrossFade is issued again every
-        // physics step.
+        // Within 4 units of the sun plays shrink, otherwise grow; a state already playing is left
+        // to play through.
         if (Vector3.Distance(this.sun.transform.position, base.transform.position) < 4f)
         {
-            this.anim.CrossFade("shrink", 0.1f);
+            if (!this.currentBaseState.IsName("shrink")) this.anim.CrossFade("shrink", 0.1f);
         }
         else
         {
-            this.anim.CrossFade("grow", 0.1f);
+            if (!this.currentBaseState.IsName("grow")) this.anim.CrossFade("grow", 0.1f);
         }
     }
 

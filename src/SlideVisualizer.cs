@@ -61,5 +61,7 @@ public class SlideVisualizer : MonoBehaviour {
 				}
 			}
 		}
+		// A released button ends the drag; the next drag takes its own first hit as reference.
+		if( !Input.GetMouseButton( 0 ) ) lastMousePos = Vector3.zero;
 	}
 }

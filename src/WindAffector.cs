@@ -22,7 +22,7 @@ public class WindAffector : MonoBehaviour {
 	}
 
 	public void Blow( Vector3 source) {
-		float dotPr = Vector3.Dot( transform.up, source );
+		float dotPr = Vector3.Dot( transform.up, source - transform.position );
 		// Tilt direction depends on which side of the object's up axis the source lies.
 		targetAngle = ( dotPr > 0f ) ? -maxAngle : maxAngle;
 
@@ -39,7 +39,7 @@ public class WindAffector : MonoBehaviour {
 		if(normalAngle == Vector3.zero) normalAngle = transform.localEulerAngles;
 
 		// Steps one degree per frame towards the target.
-		if(targetAngle != 0) 
+		if(targetAngle != currentAngle) 
 			currentAngle += Mathf.Sign(targetAngle - currentAngle);
 
 		if(currentAngle != 0) {

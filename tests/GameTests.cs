@@ -167,6 +167,9 @@ public class GameTests
         Assert.InRange(sliders.sliderValues[id] - before, 0.04f, 0.0501f);
         Play(40);
         Assert.Equal(1f, sliders.sliderValues[id], 5);
+        // A new drag starting elsewhere on the knob does not move it.
+        Mouse(510, 300);
+        Assert.Equal(1f, sliders.sliderTarget[id]);
     }
 
     [Fact]
@@ -249,7 +252,7 @@ public class GameTests
     }
 
     [Fact]
-    public void CenterGravityPushesWithinItsRadiusAndFlipsWhenGravityIsOn()
+    public void CenterGravityPushesWithinItsRadiusAndPullsWhenGravityIsOn()
     {
         Obj("Center", 0, 0).AddComponent<CenterGravity>();
         game.gravity = 10;
@@ -258,9 +261,10 @@ public class GameTests
         Rigidbody near = Obj("Near", 1, 0).AddComponent<Rigidbody>();
         near.gameObject.AddComponent<AttractToCenter>();
         Play(1);
-        Assert.Equal(-10f, game.gravity);
-        Assert.True(near.velocity.x < 0f);
+        float pulled = near.velocity.x;
+        Assert.True(pulled < 0f);
         Play(1);
+        Assert.True(near.velocity.x < pulled);
         Assert.Equal(10f, game.gravity);
 
         game.gravityOn = false;
@@ -285,8 +289,8 @@ public class GameTests
     {
         Obj("Wind", 0, 1).AddComponent<WindSource>();
         Character runner = Runner(0, -2);
-        WindAffector tree = Blown("Tree", 2, 0, 8), rock = Blown("Rock", 1, 0, 0);
-        tree.transform.localEulerAngles = new Vector3(0, 0, 10);
+        WindAffector tree = Blown("Tree", 2, 0, 8), rock = Blown("Rock", 1, 0, 0), above = Blown("Tree3", 0, 3, 8);
+        tree.transform.localEulerAngles = above.transform.localEulerAngles = new Vector3(0, 0, 10);
         Play(1);
         Assert.Equal(-(9.81f - 20f / 3f) * 0.02f, runner.rigidbody.velocity.y, 4);
         WindAffector later = Blown("Tree2", 1, 1, 8);
@@ -295,6 +299,7 @@ public class GameTests
         Assert.Equal(10f - 5f * Mathf.Sin(2f), tree.transform.localEulerAngles.x, 3);
         Play(20);
         Assert.Equal(20f - 5f * Mathf.Sin(6f), tree.transform.localEulerAngles.x, 3);
+        Assert.Equal(340f - 5f * Mathf.Sin(6f), above.transform.localEulerAngles.x, 3);
         Assert.Equal(0f, rock.transform.localEulerAngles.x + later.transform.localEulerAngles.x);
     }
 
