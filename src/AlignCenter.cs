@@ -10,7 +10,7 @@ public class AlignCenter : MonoBehaviour
     {
         // Keeps the current direction but moves to radius minus myHeight from the origin; an
         // object at the origin stays there.
-        base.transform.position = (Vector3)(base.transform.position.normalized * (GameController.instance.radius - myHeight));
+        base.transform.position = base.transform.position.normalized * (GameController.instance.radius - myHeight);
 
         // 57.29578 turns radians into degrees; the z tilt varies randomly by up to 20 degrees
         // either way.

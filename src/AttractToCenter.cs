@@ -15,9 +15,8 @@ public class AttractToCenter : MonoBehaviour
         else
         {
             // Gravity on reverses the force, pulling toward the centre; the shared value is kept.
-            float gravity = -GameController.instance.gravity;
             base.rigidbody.isKinematic = false;
-            base.rigidbody.AddExplosionForce(gravity, CenterGravity.instance.transform.position, GameController.instance.gravityRadius);
+            base.rigidbody.AddExplosionForce(-GameController.instance.gravity, CenterGravity.instance.transform.position, GameController.instance.gravityRadius);
         }
     }
 

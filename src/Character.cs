@@ -40,7 +40,7 @@ public class Character : MonoBehaviour
     {
         rotateCooldown -= Time.deltaTime;
         // Pushes away from the origin at 9.81, holding the character against the round floor.
-        base.rigidbody.AddForce(base.transform.position.normalized * 9.8100004196167f);
+        base.rigidbody.AddForce(base.transform.position.normalized * 9.81f);
         // Beyond 5 units it snaps back to 4.5 on the same direction.
         if (base.transform.position.magnitude > 5f)
         {
@@ -50,8 +50,8 @@ public class Character : MonoBehaviour
         {
             this.immune -= Time.deltaTime;
         }
-        base.rigidbody.AddForce((Vector3)(this.charModel.transform.right * this.forwardSpeed));
-        base.rigidbody.AddTorque((Vector3)(Vector3.back * this.forwardSpeed));
+        base.rigidbody.AddForce(this.charModel.transform.right * this.forwardSpeed);
+        base.rigidbody.AddTorque(Vector3.back * this.forwardSpeed);
         // Speed along the model's right axis, which is its forward direction here.
         float num = Vector3.Dot(base.rigidbody.velocity, this.charModel.transform.right);
         if ((num < 0.01f) && this.immune <= 0f)
