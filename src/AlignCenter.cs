@@ -12,9 +12,8 @@ public class AlignCenter : MonoBehaviour
         // object at the origin stays there.
         base.transform.position = base.transform.position.normalized * (GameController.instance.radius - myHeight);
 
-        // 57.29578 turns radians into degrees; the z tilt varies randomly by up to 20 degrees
-        // either way.
-        base.transform.localEulerAngles = new Vector3(Mathf.Atan2(base.transform.position.y, base.transform.position.x) * 57.29578f, 260f, 180 + UnityEngine.Random.Range(-20f, 20f));
+        // The z tilt varies randomly by up to 20 degrees either way.
+        base.transform.localEulerAngles = new Vector3(Mathf.Atan2(base.transform.position.y, base.transform.position.x) * Mathf.Rad2Deg, 260f, 180 + UnityEngine.Random.Range(-20f, 20f));
     }
 
     private void Update()

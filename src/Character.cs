@@ -68,7 +68,7 @@ public class Character : MonoBehaviour
         float num2 = Mathf.Atan2(base.transform.position.y, base.transform.position.x);
         // Gap in degrees between the camera turn and the character's angle; under 100 the camera
         // turns one step.
-        float num3 = this.cameraRotator.eulerAngles.z - (num2 * 57.29578f);
+        float num3 = this.cameraRotator.eulerAngles.z - (num2 * Mathf.Rad2Deg);
         if (num3 > 360f)
         {
             num3 -= 360f;

@@ -44,6 +44,7 @@ public struct Vector2
 
 public static class Mathf
 {
+    public const float Rad2Deg = 57.29578f;
     public static float Atan2(float y, float x) => MathF.Atan2(y, x);
     public static float Sin(float f) => MathF.Sin(f);
     public static float Abs(float f) => MathF.Abs(f);
