@@ -53,27 +53,27 @@ public class Character : MonoBehaviour
         base.rigidbody.AddForce(this.charModel.transform.right * this.forwardSpeed);
         base.rigidbody.AddTorque(Vector3.back * this.forwardSpeed);
         // Speed along the model's right axis, which is its forward direction here.
-        float num = Vector3.Dot(base.rigidbody.velocity, this.charModel.transform.right);
-        if ((num < 0.01f) && this.immune <= 0f)
+        float rightSpeed = Vector3.Dot(base.rigidbody.velocity, this.charModel.transform.right);
+        if ((rightSpeed < 0.01f) && this.immune <= 0f)
         {
             this.Explode();
         }
-        if (num > this.maxRightSpeed)
+        if (rightSpeed > this.maxRightSpeed)
         {
             // Removes only the excess along forward, capping that speed at maxRightSpeed and
             // leaving sideways speed alone.
-            base.rigidbody.velocity -= this.charModel.transform.right * (num - this.maxRightSpeed);
+            base.rigidbody.velocity -= this.charModel.transform.right * (rightSpeed - this.maxRightSpeed);
         }
 
-        float num2 = Mathf.Atan2(base.transform.position.y, base.transform.position.x);
+        float angle = Mathf.Atan2(base.transform.position.y, base.transform.position.x);
         // Gap in degrees between the camera turn and the character's angle; under 100 the camera
         // turns one step.
-        float num3 = this.cameraRotator.eulerAngles.z - (num2 * Mathf.Rad2Deg);
-        if (num3 > 360f)
+        float angleGap = this.cameraRotator.eulerAngles.z - (angle * Mathf.Rad2Deg);
+        if (angleGap > 360f)
         {
-            num3 -= 360f;
+            angleGap -= 360f;
         }
-        if (num3 < 100f)
+        if (angleGap < 100f)
         {
             this.MoveForward();
         }

@@ -22,7 +22,7 @@ public class SlideVisualizer : MonoBehaviour {
 		// The knob follows the stored value; 2.09 is the half travel, so a value of 1 sits at x
 		// 2.09.
 		transform.localPosition = new Vector3(GameController.instance.sliderActualValues[sliderId] * 2.09f, 0, -.5f);
-		// The marker shows the target value on the same scale, raised 0.272 above the knob.
+		// The marker shows the eased value on the same scale, raised 0.272 above the knob.
 		marker.transform.localPosition = new Vector3(GameController.instance.sliderValues[sliderId] * 2.09f, 0.272f, -.5f);
 
 		// Dragging is only possible while the sliders are not connected.
@@ -42,9 +42,9 @@ public class SlideVisualizer : MonoBehaviour {
 
 					// Horizontal drag distance; a hit 0.3 right of the last one moves the knob 0.3
 					// right.
-					Vector3 movemnt = lastMousePos - hitPoint;
+					Vector3 movement = lastMousePos - hitPoint;
 
-					float move = Vector3.Dot( movemnt, Vector3.right );
+					float move = Vector3.Dot( movement, Vector3.right );
 
 					float newx = transform.localPosition.x - move;
 					
@@ -52,7 +52,7 @@ public class SlideVisualizer : MonoBehaviour {
 					newx = Mathf.Clamp(newx, - 2.09f, 2.09f);
 
 					transform.localPosition = new Vector3(newx, 0, -.5f);
-					Debug.Log("Slider hit! move: " + move + " magnitude: " + movemnt.magnitude + " newx: " + newx);
+					Debug.Log("Slider hit! move: " + move + " magnitude: " + movement.magnitude + " newx: " + newx);
 
 					lastMousePos = hitPoint;
 
